@@ -12,7 +12,7 @@ namespace GetSMSReport
 
 
             HttpWebRequest request =
-                (System.Net.HttpWebRequest)WebRequest.Create("https://sms-reports.example:8081/report-services/report.json");
+                (HttpWebRequest)WebRequest.Create("https://sms-reports.example:8081/report-services/report.json");
             string content = "APIKEY=YOUR_API_KEY"
                          + "&" + "FECHA_INICIO=01-01-2018 00:00:00" //dd-mm-yyyy HH:mm:ss
                          + "&" + "FECHA_FIN=30-03-2018 23:59:59"; //dd-mm-yyyy HH:mm:ss
